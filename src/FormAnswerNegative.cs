@@ -74,7 +74,7 @@ namespace FTP_doc
             // The path is relative to the working directory. The date part follows the current
             // culture's short date format. A second refusal for the same id and date overwrites
             // the earlier file.
-            _path = @"Принятые решения\doc" + _idGosUslugi + "-" +
+            _path = @"Принятые решения/doc" + _idGosUslugi + "-" +
                     Convert.ToDateTime(dTP_DateOut.Value).ToShortDateString() + "_отрицательное.xml";
             if (!DocGenerXml())
             {
@@ -134,9 +134,9 @@ namespace FTP_doc
 
         private bool DocGener()
         {
-            if (File.Exists(@"шаблон\status3.xml"))
+            if (File.Exists(@"шаблон/status3.xml"))
             {
-                File.Copy(@"шаблон\status3.xml", _path, true);
+                File.Copy(@"шаблон/status3.xml", _path, true);
             }
             else
             {
@@ -164,14 +164,14 @@ namespace FTP_doc
             // Builds the decision from the template and saves it to _path. Returns false after
             // showing a message, and nothing is written, when body2, container or servinfo is
             // missing. Missing executor, docstatus or their children are skipped silently.
-            if (!File.Exists(@"шаблон\status3.xml"))
+            if (!File.Exists(@"шаблон/status3.xml"))
             {
                 MessageBox.Show(@"Не найден шаблон: status3.xml", @"Внимание", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
 
             // read the XML file into an XML document
-            var xdoc = XDocument.Load(@"шаблон\status3.xml");
+            var xdoc = XDocument.Load(@"шаблон/status3.xml");
             // get the "root" (i.e. top-level element in the document)
             var ns = xdoc.Root?.GetDefaultNamespace();
             // Every lookup below uses this namespace, so template elements must sit in the root's

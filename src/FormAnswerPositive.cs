@@ -148,7 +148,7 @@ namespace FTP_doc
             // Relative to the current directory. The date uses the current culture's short date
             // pattern. A second decision for the same id on the same day overwrites the earlier
             // file.
-            _path = "Принятые решения\\doc" + _idGosUslugi + "-" + dTP_DateOut.Value.ToShortDateString() + "_положительное.xml";
+            _path = "Принятые решения/doc" + _idGosUslugi + "-" + dTP_DateOut.Value.ToShortDateString() + "_положительное.xml";
             // Both generators write the same _path. The setting only chooses XDocument editing or
             // string replacement.
             if (Properties.Settings.Default.DocGenerNew)
@@ -239,9 +239,9 @@ namespace FTP_doc
         {
             // Text-based variant: the template is copied and each placeholder is replaced as a
             // string. Form values go in without XML escaping.
-            if (File.Exists("шаблон\\status3.xml"))
+            if (File.Exists("шаблон/status3.xml"))
             {
-                File.Copy("шаблон\\status3.xml", _path, true);
+                File.Copy("шаблон/status3.xml", _path, true);
             }
             else
             {
@@ -266,13 +266,13 @@ namespace FTP_doc
         /// <returns></returns>
         private bool DocGenerXml()
         {
-            if (!File.Exists("шаблон\\status3.xml"))
+            if (!File.Exists("шаблон/status3.xml"))
             {
                 MessageBox.Show("Не найден шаблон: status3.xml", "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
 
-            var doc = XDocument.Load("шаблон\\status3.xml");
+            var doc = XDocument.Load("шаблон/status3.xml");
             // GetDefaultNamespace never returns null for an existing root, so this check only
             // catches a missing root. Every later lookup is qualified with this namespace. A
             // template whose elements are in another namespace fails with the "tag not found"

@@ -108,7 +108,7 @@ namespace FTP_doc
 
             // The path is relative to the working directory and uses the culture's short date
             // format. The same id and date overwrite the same file.
-            _path = "Принятые заявки\\doc" + _idGosUslugi + "-" + Convert.ToDateTime(dTP_DateOut.Value).ToShortDateString() + ".xml";
+            _path = "Принятые заявки/doc" + _idGosUslugi + "-" + Convert.ToDateTime(dTP_DateOut.Value).ToShortDateString() + ".xml";
 
             // DocGenerXml has already shown its own message on failure.
             if (DocGenerXml() == false) return;
@@ -189,9 +189,9 @@ namespace FTP_doc
         bool DocGener()
         {
             //Копируем шаблон
-            if (File.Exists("шаблон\\status3.xml"))
+            if (File.Exists("шаблон/status3.xml"))
             {
-                File.Copy("шаблон\\status2.xml", _path, true);
+                File.Copy("шаблон/status2.xml", _path, true);
             }
             else
             {
@@ -221,13 +221,13 @@ namespace FTP_doc
         bool DocGenerXml()
         {
             //Проверяем наличие шаблона
-            if (!File.Exists("шаблон\\status2.xml"))
+            if (!File.Exists("шаблон/status2.xml"))
             {
                 MessageBox.Show("Не найден шаблон: status2.xml", "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
 
-            var xDocument = XDocument.Load("шаблон\\status2.xml");
+            var xDocument = XDocument.Load("шаблон/status2.xml");
             // GetDefaultNamespace gives XNamespace.None when the root has no xmlns, so null here
             // means the root is missing. Every lookup below uses nsr, so element names resolve in
             // the template's default namespace.

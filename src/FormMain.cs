@@ -809,6 +809,10 @@ namespace FTP_doc
                         row.Cells["office"].Value = OfficeDictionary.Count != 0 ? OfficeDictionary[Convert.ToInt32(dt.Rows[i]["office"].ToString())] : dt.Rows[i]["office"].ToString();
                     }
                 }
+                int.TryParse(dt.Rows[i]["office"].ToString(), out int officeId);
+                if (OfficeTypeDictionary.ContainsKey(officeId))
+                    row.Cells["office_type"].Value = OfficeTypeDictionary[officeId];
+                row.Cells["service_id"].Value = dt.Rows[i]["service_id"].ToString();
                 row.Cells["file_id"].Value = dt.Rows[i]["file_id"].ToString();
                 // Rows.Add appends and the grid has no new-row placeholder, so the last row is the
                 // one just added.
@@ -1282,6 +1286,7 @@ namespace FTP_doc
 
                     if (OfficeTypeDictionary.ContainsKey(i))
                         row["office_type"] = OfficeTypeDictionary[i];
+                    row["service_id"] = dt.Rows[j]["service_id"].ToString();
                     row["file_id"] = dt.Rows[j]["file_id"].ToString();
                     _dtMain.Rows.Add(row);
                 }
@@ -1374,8 +1379,8 @@ namespace FTP_doc
                 // .NET Framework 4.5 does not enable TLS 1.1 or 1.2 by default, so they are
                 // switched on before the HTTPS requests.
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-                string update = GET("https://updates.example/data/update/bts/client/criticalornot.txt");
-                System.Version sever = new System.Version(GET("https://updates.example/data/update/bts/client/version.txt"));
+                string update = GET(Settings.Default.UpdateServer + "criticalornot.txt");
+                System.Version sever = new System.Version(GET(Settings.Default.UpdateServer + "version.txt"));
                 System.Version curVersion = new System.Version(Application.ProductVersion);
                 if (sever > curVersion)
                 {

@@ -1,0 +1,55 @@
+-- Схема базы данных BTS Client (MariaDB / MySQL)
+CREATE TABLE IF NOT EXISTS office (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  name VARCHAR(255) NOT NULL,
+  type VARCHAR(20) NOT NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE IF NOT EXISTS autoris (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  login VARCHAR(50) NOT NULL UNIQUE,
+  password CHAR(32) NOT NULL,
+  fio VARCHAR(255) NOT NULL DEFAULT '',
+  tel VARCHAR(50) NOT NULL DEFAULT ''
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE IF NOT EXISTS rule_users (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  user_id INT NOT NULL,
+  office_id INT NOT NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE IF NOT EXISTS files (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  file VARCHAR(255),
+  service_result INT,
+  params TEXT,
+  param_signature TEXT
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE IF NOT EXISTS documents (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  id_uslugi VARCHAR(50) NOT NULL,
+  service_id INT,
+  name_usl VARCHAR(500) NOT NULL DEFAULT '',
+  fio VARCHAR(255) NOT NULL DEFAULT '',
+  childname VARCHAR(255) NOT NULL DEFAULT '',
+  region VARCHAR(100) NOT NULL DEFAULT '',
+  office INT,
+  status INT NOT NULL DEFAULT 0,
+  date_add DATETIME NOT NULL,
+  date_ispoln DATETIME NOT NULL,
+  file_id INT,
+  file_apply INT,
+  flag_file_apply INT,
+  file_finaly INT,
+  flag_file_finaly INT
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE IF NOT EXISTS logs (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  document_id INT,
+  operator_id INT,
+  date DATETIME NOT NULL,
+  message TEXT
+) DEFAULT CHARSET = utf8mb4;
