@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -23,14 +25,32 @@ namespace FTP_doc.Tests
         public static readonly string RunDir = Environment.GetEnvironmentVariable("FTP_DOC_RUN") ?? "/tmp/ftp_doc_run";
         public const string FtpServer = "127.0.0.1:2121";
 
+        public static readonly List<string> Trace = new List<string>();
+        private static readonly BlockingCollection<Action> Actions = new BlockingCollection<Action>();
+
         /// <summary>
-        /// Runs body on its own STA thread, where WinForms keeps its message queue, after resetting
-        /// the settings and the database to the sample.
+        /// One STA thread runs every test's forms: Mono's WinForms posts the completion of a
+        /// BackgroundWorker to the thread that made the first control.
+        /// </summary>
+        static Ui()
+        {
+            var thread = new Thread(() =>
+            {
+                foreach (var action in Actions.GetConsumingEnumerable())
+                    action();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        /// <summary>
+        /// Runs body on the UI thread after resetting the settings and the database to the sample.
         /// </summary>
         public static void Run(Action body)
         {
             Exception error = null;
-            var thread = new Thread(() =>
+            var done = new ManualResetEventSlim();
+            Actions.Add(() =>
             {
                 try
                 {
@@ -43,13 +63,15 @@ namespace FTP_doc.Tests
                 }
                 finally
                 {
+                    foreach (var main in Application.OpenForms.OfType<FormMain>())
+                        WaitFor(() => !Worker(main).IsBusy);
+                    Application.DoEvents();
                     foreach (var form in Application.OpenForms.Cast<Form>().ToList())
                         form.Dispose();
+                    done.Set();
                 }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(120000), "UI thread timed out");
+            Assert.True(done.Wait(40000), "UI thread timed out " + string.Join(" | ", Trace));
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
         }
@@ -126,7 +148,7 @@ namespace FTP_doc.Tests
             var end = DateTime.Now.AddMilliseconds(milliseconds);
             while (!condition())
             {
-                Assert.True(DateTime.Now < end, "condition not reached");
+                Assert.True(DateTime.Now < end, "condition not reached " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.Name + f.Visible)));
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
@@ -166,9 +188,11 @@ namespace FTP_doc.Tests
         {
             Click(ShowAutoris("operator", "12345"), "button_ok");
             var main = Application.OpenForms.OfType<FormMain>().Single();
-            WaitFor(() => !Get<System.ComponentModel.BackgroundWorker>(main, "backgroundWorker1").IsBusy && Grid(main).RowCount > 0);
+            WaitFor(() => !Worker(main).IsBusy && Grid(main).RowCount > 0);
             return main;
         }
+
+        public static BackgroundWorker Worker(FormMain main) => Get<BackgroundWorker>(main, "backgroundWorker1");
 
         public static DataGridView Grid(FormMain main) => Get<DataGridView>(main, "dGV_ftp");
 
@@ -186,7 +210,7 @@ namespace FTP_doc.Tests
         public static void ClickAndReload(FormMain main, string button)
         {
             Click(main, button);
-            WaitFor(() => !Get<System.ComponentModel.BackgroundWorker>(main, "backgroundWorker1").IsBusy);
+            WaitFor(() => !Worker(main).IsBusy);
             Application.DoEvents();
         }
     }
@@ -221,6 +245,7 @@ namespace FTP_doc.Tests
         {
             foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && _seen.Add(f)).ToList())
             {
+                Ui.Trace.Add(form.GetType().Name + ":" + form.Text);
                 if (form.GetType().Name == "MessageBoxForm")
                 {
                     var text = Ui.Get<string>(form, "msgbox_text");
@@ -236,7 +261,9 @@ namespace FTP_doc.Tests
                 }
                 else if (_handlers.TryGetValue(form.GetType(), out var handler))
                 {
-                    handler(form);
+                    // Mono fires no tick while a tick runs, so the handler, which may open
+                    // message boxes of its own, runs after this tick returns.
+                    form.BeginInvoke(handler, form);
                 }
             }
         }
