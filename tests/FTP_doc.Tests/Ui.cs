@@ -257,7 +257,7 @@ namespace FTP_doc.Tests
                 {
                     var dialog = Ui.Get(form, "owner");
                     Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = SaveAs;
-                    Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
+                    form.BeginInvoke(new Action(Ui.Get<Button>(dialog, "openSaveButton").PerformClick));
                 }
                 else if (_handlers.TryGetValue(form.GetType(), out var handler))
                 {
