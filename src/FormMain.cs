@@ -624,6 +624,8 @@ namespace FTP_doc
             // an unchanged poll keeps the rows in place.
             if (!EqualsDataTables(_dt, dt))
             {
+                // The worker's reloads bind the grid, and a bound grid takes no added rows.
+                dGV_ftp.DataSource = null;
                 dGV_ftp.Rows.Clear();
                 for (int i = 0; i < _dt.Length; i++)
                 {
@@ -656,6 +658,7 @@ namespace FTP_doc
             toolStripStatusLabel1.Text = "";
             toolStripStatusLabel2.Text = "";
             toolStripStatusLabel3.Text = "";
+            dGV_ftp.DataSource = null;
             dGV_ftp.Rows.Clear();
             DateTime date = DateTime.Now.AddDays(-30);
 

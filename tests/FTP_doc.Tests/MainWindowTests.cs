@@ -45,6 +45,12 @@ namespace FTP_doc.Tests
                     return e.SortResult;
                 }
                 Assert.Equal(new[] { -1, 1, -1, 0 }, new[] { Compare("2026.9", "2026.10"), Compare("2026.10", "2026.9"), Compare("2025.50", "2026.1"), Compare("2026.7", "2026.7") });
+
+                // the timer reloads row by row after the refresh button has bound the grid
+                Ui.ClickAndReload(main, "button_refresh");
+                Ui.Sql("UPDATE documents SET status = 3 WHERE id = 1");
+                Ui.Call(main, "timer1_Tick", null, null);
+                Ui.WaitFor(() => Ui.Get<Button>(main, "button_refresh").Enabled && Ui.Column(main, "status").Count(x => x == "Принят на рассмотрение") == 5);
             });
         }
 
