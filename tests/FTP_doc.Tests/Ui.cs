@@ -121,15 +121,12 @@ namespace FTP_doc.Tests
             File.WriteAllText(Path.Combine(RunDir, "update", "criticalornot.txt"), critical);
         }
 
-        public static void Sql(string sql, params object[] args)
+        public static void Sql(string sql)
         {
             using (var conn = new MySqlConnection(Connection.Conn))
             {
                 conn.Open();
-                var cmd = new MySqlCommand(sql, conn);
-                for (var i = 0; i < args.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                cmd.ExecuteNonQuery();
+                new MySqlCommand(sql, conn).ExecuteNonQuery();
             }
         }
 
