@@ -68,6 +68,7 @@ namespace FTP_doc.Tests
                 var certificate = Settings.Default.CryptoSert;
                 Settings.Default.CryptoSert = "";
                 var opened = 0;
+                string shown = null;
                 using (new Dialogs().On<FormSettings>(f =>
                 {
                     if (opened++ == 0)
@@ -75,8 +76,14 @@ namespace FTP_doc.Tests
                         Ui.Click(f, "button_cancel");
                         return;
                     }
-                    Ui.Get<TextBox>(f, "tB_executor").Text = "Петрова О. И.";
                     var certs = Ui.Get<ComboBox>(f, "cB_cert");
+                    if (opened == 3)
+                    {
+                        shown = certs.SelectedItem?.ToString();
+                        Ui.Click(f, "button_cancel");
+                        return;
+                    }
+                    Ui.Get<TextBox>(f, "tB_executor").Text = "Петрова О. И.";
                     certs.SelectedItem = certs.Items.Cast<object>().Single(c => c.ToString() == certificate);
                     Ui.Click(f, "button_ok");
                 }))
@@ -89,7 +96,11 @@ namespace FTP_doc.Tests
 
                     Ui.ClickAndReload(main, "button_settings");
                     Assert.Equal(2, opened);
+                    Settings.Default.Reload();
                     Assert.Equal(certificate, Settings.Default.CryptoSert);
+                    Ui.ClickAndReload(main, "button_settings");
+                    Assert.Equal(3, opened);
+                    Assert.Equal(certificate, shown);
                     string executor = null;
                     Ui.Select(main, 2);
                     ApplyTests.Act<FormApply>(main, 1, "button_add", f => executor = Ui.Get<TextBox>(f, "textBox_Executor").Text);
