@@ -41,10 +41,18 @@ if ! up 8765; then
   wait_port 8765
 fi
 
-if ! certmgr -list -c My 2>/dev/null | grep -q "BTS Operator"; then
+# asked of Mono itself: on x86-64 its store drops the private key of some certificates
+key_ok() { csharp -e 'var s = new System.Security.Cryptography.X509Certificates.X509Store("My", System.Security.Cryptography.X509Certificates.StoreLocation.CurrentUser); s.Open(0);
+  foreach (var c in s.Certificates) if (c.Subject == "CN=BTS Operator" && c.HasPrivateKey) print("key");' 2>/dev/null | grep -q key; }
+for _ in 1 2 3 4 5; do
+  key_ok && break
+  for h in $(certmgr -list -c My | awk '/Subject Name:.*CN=BTS Operator/ {f=1} f && /Unique Hash:/ {print $3; f=0}'); do
+    certmgr -del -c My "$h" > /dev/null
+  done
   openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=BTS Operator" \
     -keyout "$RUN/operator.key" -out "$RUN/operator.crt" 2>/dev/null
   openssl pkcs12 -export -legacy -in "$RUN/operator.crt" -inkey "$RUN/operator.key" -passout pass:bts -out "$RUN/operator.pfx"
   certmgr -add -c -p bts My "$RUN/operator.pfx" > /dev/null
-fi
+done
+key_ok || { echo "no BTS Operator certificate with its key in Mono's store" >&2; exit 1; }
 echo "services ready in $RUN"
