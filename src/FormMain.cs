@@ -6,7 +6,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Threading;
 using System.Windows.Forms;
 using FTP_doc.Properties;
 using FTP_doc.Version;
@@ -59,23 +58,23 @@ namespace FTP_doc
 
         #region период.
         /// <summary>
-        /// Each tick starts a reload. In mode 0 (TypeLoadTable) a fresh thread fills the grid row
-        /// by row; otherwise the BackgroundWorker builds a table and binds it. RunWorkerAsync
-        /// throws InvalidOperationException while a previous run is still busy.
+        /// Each tick starts a reload, unless the BackgroundWorker is still busy with the previous
+        /// one. In mode 0 (TypeLoadTable) the grid is filled row by row on the UI thread that owns
+        /// it; otherwise the BackgroundWorker builds a table and binds it.
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
+            if (backgroundWorker1.IsBusy)
+                return;
             if (Settings.Default.TypeLoadTable == 0)
             {
                 if (_isArchive)
                 {
-                    Thread thr = new Thread(SelectMySqlArchive);
-                    thr.Start();
+                    SelectMySqlArchive();
                 }
                 else
                 {
-                    Thread thr = new Thread(SelectMySql);
-                    thr.Start();
+                    SelectMySql();
                 }
             }
             else
@@ -182,7 +181,8 @@ namespace FTP_doc
             }
             else
             {
-                backgroundWorker1.RunWorkerAsync();
+                if (!backgroundWorker1.IsBusy)
+                    backgroundWorker1.RunWorkerAsync();
             }
             timer1.Interval = (int)Settings.Default.TimeCheckFTP;
             timer1.Start();       
@@ -219,13 +219,14 @@ namespace FTP_doc
         }
 
         /// <summary>
-        /// Always reloads through the worker, whatever TypeLoadTable says. Stopping and starting
-        /// the timer restarts its countdown.
+        /// Always reloads through the worker, whatever TypeLoadTable says; a load still running
+        /// stands for it. Stopping and starting the timer restarts its countdown.
         /// </summary>
         private void button_refresh_Click(object sender, EventArgs e)
         {
             timer1.Stop();
-            backgroundWorker1.RunWorkerAsync(); 
+            if (!backgroundWorker1.IsBusy)
+                backgroundWorker1.RunWorkerAsync();
             timer1.Start(); 
         }
 
@@ -275,7 +276,8 @@ namespace FTP_doc
                 timer1.Stop();
                 tB_name.Text = "";
                 tB_idGosuslug.Text = "";
-                backgroundWorker1.RunWorkerAsync();
+                if (!backgroundWorker1.IsBusy)
+                    backgroundWorker1.RunWorkerAsync();
                 panel_search.Visible = false;
                 timer1.Start();
             }
@@ -293,7 +295,8 @@ namespace FTP_doc
             if (e.KeyCode == Keys.Return)
             {
                 timer1.Stop();
-                backgroundWorker1.RunWorkerAsync();
+                if (!backgroundWorker1.IsBusy)
+                    backgroundWorker1.RunWorkerAsync();
                 timer1.Start();
             }
         }
@@ -303,7 +306,8 @@ namespace FTP_doc
             timer1.Stop();
             tB_name.Text = "";
             tB_idGosuslug.Text = "";
-            backgroundWorker1.RunWorkerAsync();
+            if (!backgroundWorker1.IsBusy)
+                backgroundWorker1.RunWorkerAsync();
             timer1.Start();
         }
 
@@ -394,7 +398,8 @@ namespace FTP_doc
                 timer1.Stop();
                 int i = dGV_ftp.SelectedCells[0].RowIndex;
                 new FormApply(dGV_ftp.Rows[i], applyDecision) { StartPosition = FormStartPosition.CenterParent }.ShowDialog();
-                backgroundWorker1.RunWorkerAsync();
+                if (!backgroundWorker1.IsBusy)
+                    backgroundWorker1.RunWorkerAsync();
                 timer1.Start();
             }
         }
@@ -419,7 +424,8 @@ namespace FTP_doc
                     }
                 }
                 fAPositive.ShowDialog();
-                backgroundWorker1.RunWorkerAsync();
+                if (!backgroundWorker1.IsBusy)
+                    backgroundWorker1.RunWorkerAsync();
                 timer1.Start();
             }
         }
@@ -430,7 +436,8 @@ namespace FTP_doc
             {
                 timer1.Stop();
                 new FormAnsPaper(dGV_ftp.CurrentRow) { StartPosition = FormStartPosition.CenterParent }.ShowDialog();
-                backgroundWorker1.RunWorkerAsync();
+                if (!backgroundWorker1.IsBusy)
+                    backgroundWorker1.RunWorkerAsync();
                 timer1.Start();
             }
         }
@@ -455,7 +462,8 @@ namespace FTP_doc
                 }
                 else
                 {
-                    backgroundWorker1.RunWorkerAsync();
+                    if (!backgroundWorker1.IsBusy)
+                        backgroundWorker1.RunWorkerAsync();
                 }
                 timer1.Start();
             }
@@ -634,7 +642,7 @@ namespace FTP_doc
                 _dt = dt;
             }
             // The selection is restored by row and column position, not by application id.
-            if (position.X > -1 && position.Y > -1)
+            if (position.X > -1 && position.Y > -1 && position.Y < dGV_ftp.RowCount)
             {
                 dGV_ftp.Rows[position.Y].Cells[position.X].Selected = true;
             }
@@ -813,8 +821,8 @@ namespace FTP_doc
                     }
                 }
                 int.TryParse(dt.Rows[i]["office"].ToString(), out int officeId);
-                if (OfficeTypeDictionary.ContainsKey(officeId))
-                    row.Cells["office_type"].Value = OfficeTypeDictionary[officeId];
+                // An office missing from the dictionary gets "", as the worker's DBNull shows.
+                row.Cells["office_type"].Value = OfficeTypeDictionary.ContainsKey(officeId) ? OfficeTypeDictionary[officeId] : "";
                 row.Cells["service_id"].Value = dt.Rows[i]["service_id"].ToString();
                 row.Cells["file_id"].Value = dt.Rows[i]["file_id"].ToString();
                 // Rows.Add appends and the grid has no new-row placeholder, so the last row is the
@@ -1160,8 +1168,11 @@ namespace FTP_doc
                     LoadFromTables(ds);
                 }
             }
-            catch (Exception)
-            {                
+            catch (Exception ex)
+            {
+                // As in SelectMySql, a failed query shows an empty list instead of the old rows.
+                _dtMain = new DataTable();
+                Logger.Log.Warn("Ошибка получения данных из базы: " + ex.Message);
             }
         }
 
@@ -1188,8 +1199,11 @@ namespace FTP_doc
                     LoadFromTables(ds);
                 }
             }
-            catch (Exception)
-            {               
+            catch (Exception ex)
+            {
+                // As in SelectMySql, a failed query shows an empty list instead of the old rows.
+                _dtMain = new DataTable();
+                Logger.Log.Warn("Ошибка получения данных из базы: " + ex.Message);
             }
         }
 

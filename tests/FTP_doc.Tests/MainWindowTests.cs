@@ -23,7 +23,19 @@ namespace FTP_doc.Tests
         [Fact]
         public void ListGroupsApplicationsByStatusWithWorker()
         {
-            Ui.Run(() => AssertGroupedList(Ui.SignIn()));
+            Ui.Run(() =>
+            {
+                // a first load that fails shows an empty list with its buttons off; the next one fills it
+                Ui.Sql("DROP TABLE IF EXISTS documents_off; RENAME TABLE documents TO documents_off");
+                Ui.Click(Ui.ShowAutoris("operator", "12345"), "button_ok");
+                var main = Application.OpenForms.OfType<FormMain>().Single();
+                Ui.WaitFor(() => Ui.Get<ToolStripStatusLabel>(main, "toolStripStatusLabel_TimeInterrogation").Text.StartsWith("Последняя"));
+                Assert.Equal(0, Ui.Grid(main).RowCount);
+                Assert.False(Ui.Get<Button>(main, "button_add").Enabled);
+                Ui.Sql("RENAME TABLE documents_off TO documents");
+                Ui.ClickAndReload(main, "button_refresh");
+                AssertGroupedList(main);
+            });
         }
 
         [Fact]
@@ -46,11 +58,18 @@ namespace FTP_doc.Tests
                 }
                 Assert.Equal(new[] { -1, 1, -1, 0 }, new[] { Compare("2026.9", "2026.10"), Compare("2026.10", "2026.9"), Compare("2025.50", "2026.1"), Compare("2026.7", "2026.7") });
 
-                // the timer reloads row by row after the refresh button has bound the grid
+                // the timer reloads row by row, on the grid's own thread, after the refresh button
+                // has bound the grid; a selected row past the new end is let go
                 Ui.ClickAndReload(main, "button_refresh");
-                Ui.Sql("UPDATE documents SET status = 3 WHERE id = 1");
+                var grid = Ui.Grid(main);
+                grid.CurrentCell = grid.Rows[grid.RowCount - 1].Cells["numId"];
+                var onGridThread = true;
+                grid.RowsAdded += (s, e) => onGridThread &= !grid.InvokeRequired;
+                Ui.Sql("UPDATE documents SET status = 3 WHERE id = 1; UPDATE documents SET office = 5 WHERE id = 9");
                 Ui.Call(main, "timer1_Tick", null, null);
                 Ui.WaitFor(() => Ui.Get<Button>(main, "button_refresh").Enabled && Ui.Column(main, "status").Count(x => x == "Принят на рассмотрение") == 5);
+                Assert.Equal(MainView.Length - 1, grid.RowCount);
+                Assert.True(onGridThread);
             });
         }
 
@@ -62,6 +81,11 @@ namespace FTP_doc.Tests
                 var main = Ui.SignIn();
                 Ui.Click(main, "button_filter");
                 var enter = new KeyEventArgs(Keys.Return);
+                // a reload asked for while the worker still loads is left to that load
+                Ui.Click(main, "button_refresh");
+                Ui.Call(main, "timer1_Tick", null, null);
+                Ui.Call(main, "tB_idGosuslug_KeyDown", null, enter);
+                Ui.ClickAndReload(main, "button_searchReset");
                 Ui.Get<TextBox>(main, "tB_idGosuslug").Text = "100003";
                 Ui.Call(main, "tB_idGosuslug_KeyDown", null, enter);
                 Ui.WaitFor(() => Ui.Grid(main).RowCount == 1);
