@@ -103,7 +103,7 @@ namespace FTP_doc
             executor?.Element(ns + "executorname")?.SetValue(textBox_Executor.Text);
             executor?.Element(ns + "executorphone")?.SetValue(textBox_ExecutorTel.Text);
             executor?.Element(ns + "executordate")?.SetValue(string.Empty);
-            container.Element(ns + "docstatus")?.Element(ns + "datedocexecutor")?.Add(DateTime.Now.ToString("g"));
+            container.Element(ns + "docstatus")?.Element(ns + "datedocexecutor")?.SetValue(DateTime.Now.ToString("g"));
             servinfo.SetElementValue(ns + "idgosuslug", _idGosUslugi);
             servinfo.Element(ns + "idgosuslug").SetAttributeValue("style", "display: none !important;");
 
@@ -188,6 +188,7 @@ namespace FTP_doc
             if (string.IsNullOrEmpty(fileContainer))
             {
                 Logger.Log.Warn("Пустой контейнер файла, запись в базе данных не создана.");
+                MessageBox.Show("Пустой контейнер файла, запись в базе данных не создана.", "Ошибка обновления", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return 0;
             }
 

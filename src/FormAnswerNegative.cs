@@ -235,9 +235,9 @@ namespace FTP_doc
                     }
                     // fill the main document status
                     var docstatus = container.Element(ns + @"docstatus");
-                    // Add appends the timestamp after any text the template already holds in
-                    // datedocexecutor. "g" uses the current culture.
-                    docstatus?.Element(ns + @"datedocexecutor")?.Add(DateTime.Now.ToString(@"g"));
+                    // The timestamp replaces the template's placeholder in datedocexecutor. "g"
+                    // uses the current culture.
+                    docstatus?.Element(ns + @"datedocexecutor")?.SetValue(DateTime.Now.ToString(@"g"));
                 }
                 else
                 {
@@ -420,6 +420,7 @@ namespace FTP_doc
             else
             {
                 Logger.Log.Warn(@"Пустой контейнер файла, запись в базе данных не создана.");
+                MessageBox.Show(@"Пустой контейнер файла, запись в базе данных не создана.", @"Ошибка обновления", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return 0;
             }
 

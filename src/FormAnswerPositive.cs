@@ -325,7 +325,8 @@ namespace FTP_doc
                                 new XElement(ns + "p", "Уважаемый(ая) " + tB_Applicat.Text + ". Сообщаем Вам о предоставлении места для поступающего в " + _dgvr.Cells["office"].Value?.ToString() +
                                                        ". Ваш ребёнок - " + tB_child.Text +
                                                        " зачислен в " + s + "."),
-                                new XElement(ns + "p", "Для зачисления ребенка и оформления личного дела Вам необходимо предоставить в организацию образования оригиналы документов в течение " +
+                                // A signed answer leaves out the deadline paragraph; Add skips null.
+                                IsSigned ? null : new XElement(ns + "p", "Для зачисления ребенка и оформления личного дела Вам необходимо предоставить в организацию образования оригиналы документов в течение " +
                                                        (dTP_consid.Value.Subtract(DateTime.Now).Days + 1) + " дней с даты регистрации заявления.")
                             });
                         }
@@ -354,9 +355,8 @@ namespace FTP_doc
                     }
 
                     var docstatus = container.Element(ns + "docstatus");
-                    // Add appends the date to whatever text the element already holds, unlike the
-                    // Value assignments above, which replace it.
-                    docstatus?.Element(ns + "datedocexecutor")?.Add(DateTime.Now.ToString("g"));
+                    // Like the Value assignments above, the date replaces the placeholder.
+                    docstatus?.Element(ns + "datedocexecutor")?.SetValue(DateTime.Now.ToString("g"));
                 }
                 else
                 {
@@ -556,6 +556,7 @@ namespace FTP_doc
             else
             {
                 Logger.Log.Warn("Пустой контейнер файла, запись в базе данных не создана.");
+                MessageBox.Show("Пустой контейнер файла, запись в базе данных не создана.", "Ошибка обновления", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return 0;
             }
 

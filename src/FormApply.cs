@@ -317,10 +317,9 @@ namespace FTP_doc
                     if (docstatus != null)
                     {
                         var datetime = docstatus.Element(nsr + "datedocexecutor");
-                        // Add appends text, so any text the template already holds in
-                        // datedocexecutor stays in front of the new timestamp. "g" uses the
+                        // The timestamp replaces the template's placeholder. "g" uses the
                         // current culture's short date and time.
-                        datetime?.Add(DateTime.Now.ToString("g"));
+                        datetime?.SetValue(DateTime.Now.ToString("g"));
                     }
                 }
                 else
@@ -548,6 +547,7 @@ namespace FTP_doc
             else
             {
                 Logger.Log.Warn("Пустой контейнер файла, запись в базе данных не создана.");
+                MessageBox.Show("Пустой контейнер файла, запись в базе данных не создана.", "Ошибка обновления", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return 0;
             }
 

@@ -48,6 +48,14 @@ namespace FTP_doc.Tests
                 signer.SignedAttributes.Cast<CryptographicAttributeObject>().Select(a => a.Oid.Value).Where(o => o.EndsWith(".9.5") || o.EndsWith(".2.47")));
         }
 
+        /// <summary>The letter's datedocexecutor holds the time the letter was made, in place of the template's placeholder</summary>
+        public static void AssertDated(string letter)
+        {
+            var xml = new XmlDocument();
+            xml.LoadXml(letter);
+            Assert.InRange(DateTime.Parse(xml.SelectSingleNode("//datedocexecutor").InnerText), DateTime.Now.AddMinutes(-5), DateTime.Now);
+        }
+
         [Fact]
         public void AcceptSignsUploadsAndRecords()
         {
@@ -65,6 +73,7 @@ namespace FTP_doc.Tests
 
                 var local = LocalFile("Принятые заявки", "100001");
                 Assert.Equal(File.ReadAllText(local), FtpFile("/100001/apply.xml"));
+                AssertDated(FtpFile("/100001/apply.xml"));
                 var xml = new XmlDocument { PreserveWhitespace = true };
                 xml.Load(local);
                 Assert.Contains("принято в работу. О результатах обработки Вы будете проинформированы в течении 5 дней.", xml.SelectSingleNode("//content/p").InnerText);
