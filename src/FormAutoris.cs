@@ -2,6 +2,8 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 
@@ -28,8 +30,19 @@ namespace FTP_doc
                 this.Text = Text + "." + ver[2] + "." + ver[3];
 
             tB_login.Text = Properties.Settings.Default.Login;
+            // The saved password is kept encrypted for the current user (ProtectedData); one
+            // that can't be decrypted, such as an older clear-text one, leaves the field empty.
             if (Properties.Settings.Default.Password != string.Empty)
-                tB_password.Text = Properties.Settings.Default.Password;
+            {
+                try
+                {
+                    tB_password.Text = Encoding.UTF8.GetString(ProtectedData.Unprotect(
+                        Convert.FromBase64String(Properties.Settings.Default.Password), null, DataProtectionScope.CurrentUser));
+                }
+                catch (Exception)
+                {
+                }
+            }
             cB_savePassword.Checked = Properties.Settings.Default.SavePassword;
         }
 
@@ -94,6 +107,8 @@ namespace FTP_doc
             }
 
             string id = GetDb2();
+            if (id == null)
+                return;
             if (id == string.Empty)
             {
                 MessageBox.Show("Неверный логин/пароль!", "Ошибка авторизации", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -174,9 +189,10 @@ namespace FTP_doc
                 Connection.OpetatorTel = table.Rows[0]["tel"].ToString();
                 return table.Rows[0]["id"].ToString();
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                return "";
+                MessageBox.Show("Возникла ошибка при авторизации: " + e.Message, "Ошибка авторизации", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return null;
             }
         }
         private void LoadOfficeId(string userId)
@@ -208,7 +224,8 @@ namespace FTP_doc
             Properties.Settings.Default.Login = tB_login.Text;
             if (cB_savePassword.Checked)
             {
-                Properties.Settings.Default.Password = tB_password.Text;
+                Properties.Settings.Default.Password = Convert.ToBase64String(ProtectedData.Protect(
+                    Encoding.UTF8.GetBytes(tB_password.Text), null, DataProtectionScope.CurrentUser));
                 Properties.Settings.Default.SavePassword = true;
                 Properties.Settings.Default.Save();
             }

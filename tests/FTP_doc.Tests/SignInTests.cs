@@ -53,6 +53,7 @@ namespace FTP_doc.Tests
                 Ui.Get<CheckBox>(autoris, "cB_savePassword").Checked = true;
                 Ui.Click(autoris, "button_ok");
                 Settings.Default.Reload();
+                Assert.DoesNotContain("12345", Settings.Default.Password);
                 var next = Ui.ShowAutoris("", "");
                 Ui.Call(next, "FormAutoris_Load", null, null);
                 Assert.Equal("12345", Ui.Get<TextBox>(next, "tB_password").Text);
