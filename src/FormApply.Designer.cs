@@ -241,7 +241,7 @@ namespace FTP_doc
             this.MinimumSize = new System.Drawing.Size(640, 321);
             this.Name = "FormApply";
             this.Text = "Принятие";
-            this.Load += new System.EventHandler(this.ApplyForm_Load);
+            this.Load += new System.EventHandler(this.FormApply_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

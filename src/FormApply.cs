@@ -51,7 +51,7 @@ namespace FTP_doc
         /// <summary>
         /// Загрузка формы
         /// </summary>
-        private void ApplyForm_Load(object sender, EventArgs e)
+        private void FormApply_Load(object sender, EventArgs e)
         {
             if (_applyDecision)
             {
@@ -121,8 +121,8 @@ namespace FTP_doc
                     return;
                 }
 
-                var programFiles = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                var program = System.IO.Path.Combine(programFiles, "GSS PMR\\CryptoGSS\\CryptoGSS.exe"); //Вычисляем путь к программе
+                var appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+                var program = Path.Combine(appData, "GSS PMR\\CryptoGSS\\CryptoGSS.exe"); //Вычисляем путь к программе
 
                 if (File.Exists(program))
                 {
@@ -166,9 +166,8 @@ namespace FTP_doc
             string result = "";
             if (_applyDecision)
             {
-                var dayText = "";
-                var a = dTP_consid.Value.Subtract(DateTime.Now).Days + 1;
-                dayText = a == 0 ? "сегодняшнего дня" : a + " " + MyStatic.GetDeclension(a, "дня", "дней", "дней");
+                var days = dTP_consid.Value.Subtract(DateTime.Now).Days + 1;
+                var dayText = days == 0 ? "сегодняшнего дня" : days + " " + MyStatic.GetDeclension(days, "дня", "дней", "дней");
 
                 result += "Уважаемый(ая) " + tB_Applicat.Text + ". Ваше заявление на предоставление услуги " + tB_service.Text +
                           " принято в работу. О результатах обработки Вы будете проинформированы в течении " + dayText + ".";
@@ -247,11 +246,11 @@ namespace FTP_doc
                 if (container != null)
                 {
                     //content
-                    var conteint = container.Element(nsr + "content");
-                    if (conteint != null)
+                    var content = container.Element(nsr + "content");
+                    if (content != null)
                     {
                         //Запись основного текста
-                        conteint.Value = "";
+                        content.Value = "";
 
                         if (_applyDecision) //Если принятие
                         {
@@ -259,17 +258,16 @@ namespace FTP_doc
                             // five-working-day term, and dTP_consid is ignored.
                             if (_dgvr.Cells["office_type"].Value.ToString() == "ДобрОрг")
                             {
-                                conteint.Add(new XElement(nsr + "p", "Уважаемый(ая) " + tB_Applicat.Text + ". Ваше заявление на предоставление услуги «Выдача личной книжки добровольца» принято в работу. О результатах обработки Вы будете проинформированы в течении 5 (пяти) рабочих дней."));
+                                content.Add(new XElement(nsr + "p", "Уважаемый(ая) " + tB_Applicat.Text + ". Ваше заявление на предоставление услуги «Выдача личной книжки добровольца» принято в работу. О результатах обработки Вы будете проинформированы в течении 5 (пяти) рабочих дней."));
                             }
                             else
                             {
-                                var dayText = "";
                                 // Days truncates the fractional part. With TimeDocApply 5 the
-                                // difference is just under 5 days, Days gives 4, and a is 5,
+                                // difference is just under 5 days, Days gives 4, and days is 5,
                                 // giving "5 дней".
-                                var a = dTP_consid.Value.Subtract(DateTime.Now).Days + 1;
-                                dayText = a == 0 ? "сегодняшнего дня" : a + " " + MyStatic.GetDeclension(a, "дня", "дней", "дней");
-                                conteint.Add(new XElement(nsr + "p", "Уважаемый(ая) " + tB_Applicat.Text + ". Ваше заявление на предоставление услуги " + tB_service.Text +
+                                var days = dTP_consid.Value.Subtract(DateTime.Now).Days + 1;
+                                var dayText = days == 0 ? "сегодняшнего дня" : days + " " + MyStatic.GetDeclension(days, "дня", "дней", "дней");
+                                content.Add(new XElement(nsr + "p", "Уважаемый(ая) " + tB_Applicat.Text + ". Ваше заявление на предоставление услуги " + tB_service.Text +
                                    " принято в работу. О результатах обработки Вы будете проинформированы в течении " + dayText + "."));
                             }
                         }
@@ -277,13 +275,13 @@ namespace FTP_doc
                         {
                             if (_dgvr.Cells["office_type"].Value.ToString() == "ДобрОрг")
                             {
-                                conteint.Add(new XElement(nsr + "p", "Уважаемый(ая) " + tB_Applicat.Text +
+                                content.Add(new XElement(nsr + "p", "Уважаемый(ая) " + tB_Applicat.Text +
                                           ". Вам отказано в принятии в работу Заявления на предоставление услуги «Выдача личной книжки добровольца добровольческой организации» по причине: " +
                                           tB_Denial.Text + "."));
                             }
                             else
                             {
-                                conteint.Add(new XElement(nsr + "p", "Уважаемый(ая) " + tB_Applicat.Text +
+                                content.Add(new XElement(nsr + "p", "Уважаемый(ая) " + tB_Applicat.Text +
                           ". Вам отказано в принятии в работу Вашего заявления на предоставление услуги \"" + tB_service.Text +
                           "\" по причине " + tB_Denial.Text + "."));
                             }
@@ -333,19 +331,19 @@ namespace FTP_doc
                 if (servinfo != null)
                 {
                     //Запись ID
-                    var sDown = servinfo.Element(nsr + "idgosuslug");
-                    if (sDown == null)
+                    var idgosuslug = servinfo.Element(nsr + "idgosuslug");
+                    if (idgosuslug == null)
                     {
-                        sDown = new XElement(nsr + "idgosuslug", _idGosUslugi, new XAttribute("style", "display: none !important;"));
-                        servinfo.Add(sDown);
+                        idgosuslug = new XElement(nsr + "idgosuslug", _idGosUslugi, new XAttribute("style", "display: none !important;"));
+                        servinfo.Add(idgosuslug);
                     }
                     else
                     {
-                        sDown.Value = _idGosUslugi;
+                        idgosuslug.Value = _idGosUslugi;
                         // The template's idgosuslug must not already carry a style attribute.
                         // Adding a duplicate attribute throws, and that exception is not caught in
                         // this method.
-                        sDown.Add(new XAttribute("style", "display: none !important;"));
+                        idgosuslug.Add(new XAttribute("style", "display: none !important;"));
                     }
                 }
                 else
@@ -382,14 +380,14 @@ namespace FTP_doc
             try
             {
                 var sr = new StreamReader(_path);
-                var t = sr.ReadToEnd();
+                var text = sr.ReadToEnd();
                 // The text between the first "<container>" and the first "</container>", matched
                 // ordinally and without attributes or prefix. Example:
-                // "<a><container>xy</container>" gives i1 = 3 + 11 = 14, i2 = 16 - 14 = 2, result
+                // "<a><container>xy</container>" gives begin = 3 + 11 = 14, length = 16 - 14 = 2, result
                 // "xy".
-                var i1 = t.IndexOf("<container>", StringComparison.Ordinal) + "<container>".Length;
-                var i2 = t.IndexOf("</container>", StringComparison.Ordinal) - i1;
-                var cont = t.Substring(i1, i2);
+                var begin = text.IndexOf("<container>", StringComparison.Ordinal) + "<container>".Length;
+                var length = text.IndexOf("</container>", StringComparison.Ordinal) - begin;
+                var cont = text.Substring(begin, length);
                 sr.Close();
                 return cont;
             }
@@ -469,10 +467,10 @@ namespace FTP_doc
             MyXmlAccess.DocRepl("<signaturesxml>$$$</signaturesxml>", "<signaturesxml></signaturesxml>", _path);
 
             //Установка параметра
-            var z = _applyDecision ? 1 : 0;
+            var serviceResult = _applyDecision ? 1 : 0;
             // With id "123" and accept this gives {"serviceId":"123", "serviceResult":1}. The id
             // is inserted into the string as is.
-            var param = "{\"serviceId\":\"" + _idGosUslugi + "\", \"serviceResult\":" + z + "}";
+            var param = "{\"serviceId\":\"" + _idGosUslugi + "\", \"serviceResult\":" + serviceResult + "}";
             string signature = "";
 
             //Подпись и загрузка 
@@ -489,30 +487,30 @@ namespace FTP_doc
                     {
                         try
                         {
-                            XmlDocument xmlDocument1 = new XmlDocument();
+                            XmlDocument xmlDocument = new XmlDocument();
                             // Whitespace is preserved so the comparison below sees only changes
                             // made by signing, not reformatting on load.
-                            xmlDocument1.PreserveWhitespace = true;
-                            xmlDocument1.Load(_path);
+                            xmlDocument.PreserveWhitespace = true;
+                            xmlDocument.Load(_path);
 
-                            var xmlString = xmlDocument1.InnerXml;
-                            XmlDocument xmlDocument2 = Cripto.FileSignCadesBesX(xmlDocument1, c);
-                            var xmlDocument2Str = xmlDocument2.InnerXml;
-                            MyStatic.SaveFileXml(xmlDocument2, _path);
+                            var xmlString = xmlDocument.InnerXml;
+                            XmlDocument signedXmlDocument = Cripto.FileSignCadesBesX(xmlDocument, c);
+                            var signedXmlString = signedXmlDocument.InnerXml;
+                            MyStatic.SaveFileXml(signedXmlDocument, _path);
 
                             // Signing counts as done only if it changed the XML text. Identical
                             // output means the document is treated as unsigned.
-                            fileIsSigned = !Equals(xmlString, xmlDocument2Str);
+                            fileIsSigned = !Equals(xmlString, signedXmlString);
 
-                            var paramss = MyStatic.GetFileParam();
-                            if (paramss != "")
+                            var paramTemplate = MyStatic.GetFileParam();
+                            if (paramTemplate != "")
                             {
                                 
                                 // When GetFileParam returns text, param is placed into that text's
                                 // empty container before signing. Otherwise param is signed by
                                 // itself.
-                                paramss = paramss.Replace("<container></container>", "<container>" + param + "</container>");
-                                signature = MyStatic.GetSignaturesFromStream(Cripto.FileSignCadesBes(MyStatic.GenerateStreamFromString(paramss), c, true, false));
+                                paramTemplate = paramTemplate.Replace("<container></container>", "<container>" + param + "</container>");
+                                signature = MyStatic.GetSignaturesFromStream(Cripto.FileSignCadesBes(MyStatic.GenerateStreamFromString(paramTemplate), c, true, false));
                             }
                             else
                             {
@@ -523,11 +521,11 @@ namespace FTP_doc
                             }
 
                         }
-                        catch (Exception métodoSignCadesBesExceçao)
+                        catch (Exception ex)
                         {
-                            var err = "Возникла ошибка при подписании: " + métodoSignCadesBesExceçao.Message;
+                            var err = "Возникла ошибка при подписании: " + ex.Message;
                             Logger.Log.Warn("[" + _dgvr.Cells["id"].Value + "] " + err);
-                            Connection.AddLogs(_dgvr.Cells["id"].Value.ToString(), "Возникла ошибка при подписании: " + métodoSignCadesBesExceçao.Message);
+                            Connection.AddLogs(_dgvr.Cells["id"].Value.ToString(), "Возникла ошибка при подписании: " + ex.Message);
                             MessageBox.Show(err);
                             // A signing error aborts before any upload or INSERT.
                             return 0;
@@ -576,7 +574,7 @@ namespace FTP_doc
                                     " VALUES (@file, @service_result, @params, @param_signature)";
 
                 myCmd.Parameters.AddWithValue("@file", nameFile);
-                myCmd.Parameters.AddWithValue("@service_result", _applyDecision ? 1 : 0);
+                myCmd.Parameters.AddWithValue("@service_result", serviceResult);
                 myCmd.Parameters.AddWithValue("@params", param);
                 myCmd.Parameters.AddWithValue("@param_signature", signature);
                 myCmd.ExecuteNonQuery();
