@@ -184,7 +184,7 @@ namespace FTP_doc
             MyXmlAccess.DocRepl("<signaturesxml>$$$</signaturesxml>", "<signaturesxml></signaturesxml>", _path);
             const int serviceResult = 1;
             var fileParams = "{\"serviceId\":\"" + _idGosUslugi + "\", \"serviceResult\":" + serviceResult + "}";
-            var sss = "";
+            var signature = "";
             if (string.IsNullOrEmpty(fileContainer))
             {
                 Logger.Log.Warn("Пустой контейнер файла, запись в базе данных не создана.");
@@ -192,7 +192,7 @@ namespace FTP_doc
                 return 0;
             }
 
-            var bSigned = false;
+            var fileIsSigned = false;
             foreach (var cert in Cripto.GelAllCertificates())
             {
                 if (cert.ToString() != Settings.Default.CryptoSert) continue;
@@ -201,12 +201,12 @@ namespace FTP_doc
                 var old = xmlDocOriginal.InnerXml;
                 var signedXmlDoc = Cripto.FileSignCadesBesX(xmlDocOriginal, cert);
                 MyStatic.SaveFileXml(signedXmlDoc, _path);
-                bSigned = !old.Equals(signedXmlDoc.InnerXml);
-                var pars = MyStatic.GetFileParam();
-                pars = pars != "" ? pars.Replace("<container></container>", "<container>" + fileParams + "</container>") : fileParams;
-                sss = MyStatic.GetSignaturesFromStream(Cripto.FileSignCadesBes(MyStatic.GenerateStreamFromString(pars), cert, true, false));
+                fileIsSigned = !old.Equals(signedXmlDoc.InnerXml);
+                var paramTemplate = MyStatic.GetFileParam();
+                paramTemplate = paramTemplate != "" ? paramTemplate.Replace("<container></container>", "<container>" + fileParams + "</container>") : fileParams;
+                signature = MyStatic.GetSignaturesFromStream(Cripto.FileSignCadesBes(MyStatic.GenerateStreamFromString(paramTemplate), cert, true, false));
             }
-            if (sss == string.Empty || !bSigned)
+            if (signature == string.Empty || !fileIsSigned)
             {
                 const string externalMessage = "Документ не подписан";
                 Logger.Log.Warn($"[{_dgvr.Cells["id"].Value}] {externalMessage}");
@@ -215,12 +215,12 @@ namespace FTP_doc
                 return 0;
             }
 
-            var portionsFilePath = "/" + _idGosUslugi + "/finaly.xml";
-            if (!MyStatic.UploadToFtp(_path, portionsFilePath))
+            var nameFile = "/" + _idGosUslugi + "/finaly.xml";
+            if (!MyStatic.UploadToFtp(_path, nameFile))
             {
                 const string externalMessage = "Возникла ошибка при загрузке файл на FTP-сервер.";
                 Logger.Log.Warn($"[{_dgvr.Cells["id"].Value}] {externalMessage}");
-                Connection.AddLogs(_dgvr.Cells["id"].Value.ToString(), externalMessage + " Файл: " + portionsFilePath);
+                Connection.AddLogs(_dgvr.Cells["id"].Value.ToString(), externalMessage + " Файл: " + nameFile);
                 MessageBox.Show(externalMessage, "Ошибка обновления", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return 0;
             }
@@ -231,10 +231,10 @@ namespace FTP_doc
             try
             {
                 mySqlCommand.CommandText = "INSERT INTO files (file, service_result, params, param_signature) VALUES (@file, @service_result, @params, @param_signature)";
-                mySqlCommand.Parameters.AddWithValue("@file", portionsFilePath);
+                mySqlCommand.Parameters.AddWithValue("@file", nameFile);
                 mySqlCommand.Parameters.AddWithValue("@service_result", serviceResult);
                 mySqlCommand.Parameters.AddWithValue("@params", fileParams);
-                mySqlCommand.Parameters.AddWithValue("@param_signature", sss);
+                mySqlCommand.Parameters.AddWithValue("@param_signature", signature);
                 mySqlCommand.ExecuteNonQuery();
                 // @@IDENTITY на том же соединении, что и INSERT
                 mySqlCommand = mySqlConnection.CreateCommand();

@@ -289,18 +289,18 @@ namespace FTP_doc
         private string DocContainer()
         {
             // Returns the raw text between the first "<container>" and the first "</container>" in
-            // the saved file, or null if either is missing. For "<a><container>xy</container>", j
-            // = 3 + 11 = 14 and k = 16 - 14 = 2, giving "xy". The match is literal, so a prefixed
+            // the saved file, or null if either is missing. For "<a><container>xy</container>",
+            // begin = 3 + 11 = 14 and length = 16 - 14 = 2, giving "xy". The match is literal, so a prefixed
             // tag or one with attributes is not found.
             try
             {
                 var sr = new StreamReader(_path);
-                var bstrpin = sr.ReadToEnd();
-                const string u = "<container>";
-                var j = bstrpin.IndexOf(u, StringComparison.Ordinal) + u.Length;
-                const string v = "</container>";
-                var k = bstrpin.IndexOf(v, StringComparison.Ordinal) - j;
-                var value = bstrpin.Substring(j, k);
+                var text = sr.ReadToEnd();
+                const string openTag = "<container>";
+                var begin = text.IndexOf(openTag, StringComparison.Ordinal) + openTag.Length;
+                const string closeTag = "</container>";
+                var length = text.IndexOf(closeTag, StringComparison.Ordinal) - begin;
+                var value = text.Substring(begin, length);
                 sr.Close();
                 return value;
             }
@@ -320,21 +320,21 @@ namespace FTP_doc
             {
                 return false;
             }
-            var con2 = new MySqlConnection(Connection.Conn);
-            con2.Open();
-            var command2 = con2.CreateCommand();
+            var conn = new MySqlConnection(Connection.Conn);
+            conn.Open();
+            var cmd = conn.CreateCommand();
             try
             {
-                command2.CommandText =
+                cmd.CommandText =
                     @"UPDATE documents SET fio = @fio, status = @status, name_usl = @name_usl, file_finaly = @file_finaly, flag_file_finaly = @flag_file_finaly WHERE id = @id";
-                command2.Parameters.AddWithValue(@"@fio", tB_Applicat.Text);
+                cmd.Parameters.AddWithValue(@"@fio", tB_Applicat.Text);
                 // Status 4 is what makes CheckStatus refuse any later attempt on this record.
-                command2.Parameters.AddWithValue(@"@status", 4);
-                command2.Parameters.AddWithValue(@"@name_usl", tB_service.Text);
-                command2.Parameters.AddWithValue(@"@file_finaly", fileId);
-                command2.Parameters.AddWithValue(@"@flag_file_finaly", 0);
-                command2.Parameters.AddWithValue(@"@id", _dgvr.Cells[0].Value);
-                command2.ExecuteNonQuery();
+                cmd.Parameters.AddWithValue(@"@status", 4);
+                cmd.Parameters.AddWithValue(@"@name_usl", tB_service.Text);
+                cmd.Parameters.AddWithValue(@"@file_finaly", fileId);
+                cmd.Parameters.AddWithValue(@"@flag_file_finaly", 0);
+                cmd.Parameters.AddWithValue(@"@id", _dgvr.Cells[0].Value);
+                cmd.ExecuteNonQuery();
                 Logger.Log.Info(@"[" + _dgvr.Cells[@"id"].Value + @"] " + @"Отказано в приёме в МОУ/ДОУ");
                 Connection.AddLogs(_dgvr.Cells[@"id"].Value.ToString(), @"Отказано в приёме в МОУ/ДОУ");
                 return true;
@@ -352,7 +352,7 @@ namespace FTP_doc
             }
             finally
             {
-                con2.Close();
+                conn.Close();
             }
         }
 
@@ -376,28 +376,28 @@ namespace FTP_doc
             var signature = "";
             if (!string.IsNullOrEmpty(container))
             {
-                var gost = false;
+                var fileIsSigned = false;
                 // Only the certificate whose text equals the configured one is used. If none
                 // matches, the signature stays empty and the save fails below. If several match,
                 // the last one wins.
                 foreach (var cert in Cripto.GelAllCertificates())
                 {
                     if (cert.ToString() != Settings.Default.CryptoSert) continue;
-                    var xmlDocOrg = new XmlDocument();
-                    xmlDocOrg.Load(_path);
-                    var oldXmlString = xmlDocOrg.InnerXml;
-                    var xmlDoc = Cripto.FileSignCadesBesX(xmlDocOrg, cert);
+                    var xmlDocOriginal = new XmlDocument();
+                    xmlDocOriginal.Load(_path);
+                    var oldXmlString = xmlDocOriginal.InnerXml;
+                    var xmlDoc = Cripto.FileSignCadesBesX(xmlDocOriginal, cert);
                     var newXmlString = xmlDoc.InnerXml;
                     MyStatic.SaveFileXml(xmlDoc, _path);
                     // The document counts as signed only when signing actually changed its XML.
-                    gost = !Equals(oldXmlString, newXmlString);
-                    var regFile = MyStatic.GetFileParam();
-                    if (regFile != "")
+                    fileIsSigned = !Equals(oldXmlString, newXmlString);
+                    var paramTemplate = MyStatic.GetFileParam();
+                    if (paramTemplate != "")
                     {
                         // When a parameter template exists, its empty container receives the
                         // attachment before signing. Otherwise the bare attachment is signed.
-                        regFile = regFile.Replace(@"<container></container>", @"<container>" + attachment + @"</container>");
-                        signature = MyStatic.GetSignaturesFromStream(Cripto.FileSignCadesBes(MyStatic.GenerateStreamFromString(regFile), cert, true, false));
+                        paramTemplate = paramTemplate.Replace(@"<container></container>", @"<container>" + attachment + @"</container>");
+                        signature = MyStatic.GetSignaturesFromStream(Cripto.FileSignCadesBes(MyStatic.GenerateStreamFromString(paramTemplate), cert, true, false));
                     }
                     else
                     {
@@ -407,7 +407,7 @@ namespace FTP_doc
                         }
                     }
                 }
-                if (signature == string.Empty || !gost)
+                if (signature == string.Empty || !fileIsSigned)
                 {
                     var warn = "Документ не подписан";
                     Logger.Log.Warn(@"[" + _dgvr.Cells[@"id"].Value + @"] " + warn);
@@ -426,27 +426,27 @@ namespace FTP_doc
 
             // For id "123" the remote path is "/123/finaly.xml". The same string goes into
             // files.file.
-            var strPath = @"/" + _idGosUslugi + @"/finaly.xml";
+            var nameFile = @"/" + _idGosUslugi + @"/finaly.xml";
             //Отправляем файл на Ftp
-            if (!MyStatic.UploadToFtp(_path, strPath))
+            if (!MyStatic.UploadToFtp(_path, nameFile))
             {
                 const string warn = "Возникла ошибка при загрузке файл на FTP-сервер.";
                 Logger.Log.Warn(@"[" + _dgvr.Cells[@"id"].Value + @"] " + warn);
-                Connection.AddLogs(_dgvr.Cells[@"id"].Value.ToString(), warn + @" Файл: " + strPath);
+                Connection.AddLogs(_dgvr.Cells[@"id"].Value.ToString(), warn + @" Файл: " + nameFile);
                 MessageBox.Show(warn, @"Ошибка обновления", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return 0;
             }
 
             // The upload has already happened, so a failure from here on returns 0 with the file
             // still on the server.
-            var con1 = new MySqlConnection(Connection.Conn);
-            con1.Open();
+            var conn = new MySqlConnection(Connection.Conn);
+            conn.Open();
 
-            var command1 = con1.CreateCommand();
+            var cmd = conn.CreateCommand();
 
             try
             {
-                command1.CommandText =
+                cmd.CommandText =
                     @"INSERT INTO files " +
                     @"( file, " +
                     @" service_result, " +
@@ -454,17 +454,17 @@ namespace FTP_doc
                     @" param_signature) " +
                     @"VALUES (@file, @service_result, @params, @param_signature)";
 
-                command1.Parameters.AddWithValue(@"@file", strPath);
-                command1.Parameters.AddWithValue(@"@service_result", serviceResult);
-                command1.Parameters.AddWithValue(@"@params", attachment);
-                command1.Parameters.AddWithValue(@"@param_signature", signature);
-                command1.ExecuteNonQuery();
+                cmd.Parameters.AddWithValue(@"@file", nameFile);
+                cmd.Parameters.AddWithValue(@"@service_result", serviceResult);
+                cmd.Parameters.AddWithValue(@"@params", attachment);
+                cmd.Parameters.AddWithValue(@"@param_signature", signature);
+                cmd.ExecuteNonQuery();
 
                 // A new command on the same connection, because @@IDENTITY reports the id
                 // generated on that connection by the insert above.
-                command1 = con1.CreateCommand();
-                command1.CommandText += @"SELECT @@IDENTITY";
-                var idFile = Convert.ToInt32(command1.ExecuteScalar());
+                cmd = conn.CreateCommand();
+                cmd.CommandText += @"SELECT @@IDENTITY";
+                var idFile = Convert.ToInt32(cmd.ExecuteScalar());
 
                 Logger.Log.Info(@"[" + _dgvr.Cells[@"id"].Value + @"] " + @"Файл сохранён в базе данных");
                 return idFile;
@@ -479,7 +479,7 @@ namespace FTP_doc
             }
             finally
             {
-                con1.Close();
+                conn.Close();
             }
         }
 
@@ -488,14 +488,14 @@ namespace FTP_doc
         {
             // Failures here are only logged, because the caller has already reported the original
             // error.
-            var con2 = new MySqlConnection(Connection.Conn);
-            con2.Open();
-            var command2 = con2.CreateCommand();
-            command2.CommandText = @"DELETE FROM files WHERE id = @id";
-            command2.Parameters.AddWithValue(@"@id", fileId);
+            var conn = new MySqlConnection(Connection.Conn);
+            conn.Open();
+            var cmd = conn.CreateCommand();
+            cmd.CommandText = @"DELETE FROM files WHERE id = @id";
+            cmd.Parameters.AddWithValue(@"@id", fileId);
             try
             {
-                command2.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
             }
             catch (Exception ex)
             {
@@ -503,7 +503,7 @@ namespace FTP_doc
             }
             finally
             {
-                con2.Close();
+                conn.Close();
             }
         }
         //Проверка статусов
@@ -511,14 +511,14 @@ namespace FTP_doc
         {
             // Returns true only when the status is exactly "3". A missing row makes ExecuteScalar
             // return null, and the resulting exception is caught and reported as false.
-            var con2 = new MySqlConnection(Connection.Conn);
-            con2.Open();
-            var command2 = con2.CreateCommand();
-            command2.CommandText = @"SELECT status FROM documents WHERE id = @id";
-            command2.Parameters.AddWithValue(@"@id", _dgvr.Cells[@"id"].Value);
+            var conn = new MySqlConnection(Connection.Conn);
+            conn.Open();
+            var cmd = conn.CreateCommand();
+            cmd.CommandText = @"SELECT status FROM documents WHERE id = @id";
+            cmd.Parameters.AddWithValue(@"@id", _dgvr.Cells[@"id"].Value);
             try
             {
-                var result = command2.ExecuteScalar().ToString();
+                var result = cmd.ExecuteScalar().ToString();
                 if (result == "3")
                 {
                     return true;
@@ -535,7 +535,7 @@ namespace FTP_doc
             }
             finally
             {
-                con2.Close();
+                conn.Close();
             }
 
         }

@@ -418,13 +418,13 @@ namespace FTP_doc
         {
             try
             {
-                var partOne = new StreamReader(_path);
-                var strPartOne = partOne.ReadToEnd();
-                var begin = strPartOne.IndexOf("<container>", StringComparison.Ordinal) + "<container>".Length;
-                var length = strPartOne.IndexOf("</container>", StringComparison.Ordinal) - begin;
-                var startStr = strPartOne.Substring(begin, length);
-                partOne.Close();
-                return startStr;
+                var reader = new StreamReader(_path);
+                var text = reader.ReadToEnd();
+                var begin = text.IndexOf("<container>", StringComparison.Ordinal) + "<container>".Length;
+                var length = text.IndexOf("</container>", StringComparison.Ordinal) - begin;
+                var container = text.Substring(begin, length);
+                reader.Close();
+                return container;
             }
             catch
             {
@@ -498,10 +498,10 @@ namespace FTP_doc
             // Example for id 123: {"serviceId":"123", "serviceResult":1}. The id is inserted as
             // is, without JSON escaping.
             var fileParams = "{\"serviceId\":\"" + serviceId + "\", \"serviceResult\":" + serviceResult + "}";
-            var sss = "";
+            var signature = "";
             if (!string.IsNullOrEmpty(fileContainer))
             {
-                var bSigned = false;
+                var fileIsSigned = false;
                 // Every certificate whose string form equals the configured one signs the file. If
                 // several match, each re-signs it.
                 foreach (var cert in Cripto.GelAllCertificates())
@@ -518,29 +518,29 @@ namespace FTP_doc
                         // Counts as signed only if the signed XML differs from what was loaded. A
                         // certificate that matches but leaves the document unchanged still fails
                         // the check further down.
-                        bSigned = !old.Equals(newDoc);
-                        string pars = MyStatic.GetFileParam();
+                        fileIsSigned = !old.Equals(newDoc);
+                        string paramTemplate = MyStatic.GetFileParam();
                         // If a parameter template exists, the JSON is put inside its empty
                         // container and that text is signed. Otherwise the bare JSON string is
                         // signed.
-                        if (pars != "")
+                        if (paramTemplate != "")
                         {
-                            pars = pars.Replace("<container></container>", "<container>" + fileParams + "</container>");
-                            sss = MyStatic.GetSignaturesFromStream(Cripto.FileSignCadesBes(MyStatic.GenerateStreamFromString(pars), cert, true, false));
+                            paramTemplate = paramTemplate.Replace("<container></container>", "<container>" + fileParams + "</container>");
+                            signature = MyStatic.GetSignaturesFromStream(Cripto.FileSignCadesBes(MyStatic.GenerateStreamFromString(paramTemplate), cert, true, false));
                         }
                         else
                         {
-                            using (var params_xml = MyStatic.GenerateStreamFromString(fileParams))
+                            using (var stream = MyStatic.GenerateStreamFromString(fileParams))
                             {
-                                sss = MyStatic.GenerateStringFromStream(Cripto.FileSignCadesBes(params_xml, cert, true, false));
+                                signature = MyStatic.GenerateStringFromStream(Cripto.FileSignCadesBes(stream, cert, true, false));
                             }
                         }
                     }
                 }
 
-                // Without a matching certificate, sss stays empty and the save fails. The local
-                // file may already have been overwritten with a signed copy at this point.
-                if (sss == string.Empty || !bSigned)
+                // Without a matching certificate, signature stays empty and the save fails. The
+                // local file may already have been overwritten with a signed copy at this point.
+                if (signature == string.Empty || !fileIsSigned)
                 {
                     const string externalMessage = "Документ не подписан";
                     Logger.Log.Warn($"[{_dgvr.Cells["id"].Value}] {externalMessage}");
@@ -562,12 +562,12 @@ namespace FTP_doc
 
             // Remote name depends only on the service id, so a second upload for the same id
             // replaces finaly.xml.
-            var portionsFilePath = @"/" + _idGosUslugi + "/finaly.xml";
-            if (!MyStatic.UploadToFtp(_path, portionsFilePath))
+            var nameFile = @"/" + _idGosUslugi + "/finaly.xml";
+            if (!MyStatic.UploadToFtp(_path, nameFile))
             {
                 const string externalMessage = "Возникла ошибка при загрузке файл на FTP-сервер.";
                 Logger.Log.Warn($"[{_dgvr.Cells["id"].Value}] {externalMessage}");
-                Connection.AddLogs(_dgvr.Cells["id"].Value.ToString(), externalMessage + " Файл: " + portionsFilePath);
+                Connection.AddLogs(_dgvr.Cells["id"].Value.ToString(), externalMessage + " Файл: " + nameFile);
                 MessageBox.Show(externalMessage, "Ошибка обновления", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return 0;
             }
@@ -579,10 +579,10 @@ namespace FTP_doc
             try
             {
                 mySqlCommand.CommandText = @"INSERT INTO files (file, service_result, params, param_signature) VALUES (@file, @service_result, @params, @param_signature)";
-                mySqlCommand.Parameters.AddWithValue("@file", portionsFilePath);
+                mySqlCommand.Parameters.AddWithValue("@file", nameFile);
                 mySqlCommand.Parameters.AddWithValue("@service_result", serviceResult);
                 mySqlCommand.Parameters.AddWithValue("@params", fileParams);
-                mySqlCommand.Parameters.AddWithValue("@param_signature", sss);
+                mySqlCommand.Parameters.AddWithValue("@param_signature", signature);
 
                 mySqlCommand.ExecuteNonQuery();
                 mySqlCommand = mySqlConnection.CreateCommand();
