@@ -19,7 +19,7 @@ namespace FTP_doc
         public static string OperatorId;
         public static string OperatorLogin;
         public static string OperatorName;
-        public static string OpetatorTel;
+        public static string OperatorTel;
 
         /// <summary>
         /// ID учреждений оператора через запятую, "0" - без ограничения

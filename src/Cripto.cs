@@ -16,7 +16,7 @@ namespace FTP_doc
         /// <summary>
         /// Сертификаты с закрытым ключом из личного хранилища текущего пользователя
         /// </summary>
-        public static X509Certificate2[] GelAllCertificates()
+        public static X509Certificate2[] GetAllCertificates()
         {
             var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             store.Open(OpenFlags.ReadOnly);

@@ -193,7 +193,7 @@ namespace FTP_doc
             }
 
             var fileIsSigned = false;
-            foreach (var cert in Cripto.GelAllCertificates())
+            foreach (var cert in Cripto.GetAllCertificates())
             {
                 if (cert.ToString() != Settings.Default.CryptoSert) continue;
                 var xmlDocOriginal = new XmlDocument();

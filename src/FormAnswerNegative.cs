@@ -380,7 +380,7 @@ namespace FTP_doc
                 // Only the certificate whose text equals the configured one is used. If none
                 // matches, the signature stays empty and the save fails below. If several match,
                 // the last one wins.
-                foreach (var cert in Cripto.GelAllCertificates())
+                foreach (var cert in Cripto.GetAllCertificates())
                 {
                     if (cert.ToString() != Settings.Default.CryptoSert) continue;
                     var xmlDocOriginal = new XmlDocument();

@@ -504,7 +504,7 @@ namespace FTP_doc
                 var fileIsSigned = false;
                 // Every certificate whose string form equals the configured one signs the file. If
                 // several match, each re-signs it.
-                foreach (var cert in Cripto.GelAllCertificates())
+                foreach (var cert in Cripto.GetAllCertificates())
                 {
                     if (cert.ToString() == Properties.Settings.Default.CryptoSert)
                     {

@@ -477,7 +477,7 @@ namespace FTP_doc
             if (!string.IsNullOrEmpty(cont))
             {
                 var fileIsSigned = false;
-                var certs = Cripto.GelAllCertificates();
+                var certs = Cripto.GetAllCertificates();
                 // The certificate is matched by comparing its ToString() with the saved setting.
                 // If none matches, the signature stays empty and the method returns 0 with
                 // "Документ не подписан". If several match, the last one's signature is kept.

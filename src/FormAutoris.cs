@@ -186,7 +186,7 @@ namespace FTP_doc
                 Connection.OperatorId = table.Rows[0]["id"].ToString();
                 Connection.OperatorLogin = table.Rows[0]["login"].ToString();
                 Connection.OperatorName = table.Rows[0]["fio"].ToString();
-                Connection.OpetatorTel = table.Rows[0]["tel"].ToString();
+                Connection.OperatorTel = table.Rows[0]["tel"].ToString();
                 return table.Rows[0]["id"].ToString();
             }
             catch (Exception e)

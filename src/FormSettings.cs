@@ -19,7 +19,7 @@ namespace FTP_doc
         {
             tB_executor.Text = Settings.Default.Executor;
             tB_executorTel.Text = Settings.Default.ExecutorTel;
-            cB_cert.Items.AddRange(Cripto.GelAllCertificates());
+            cB_cert.Items.AddRange(Cripto.GetAllCertificates());
             cB_cert.SelectedItem = cB_cert.Items.Cast<object>().FirstOrDefault(c => c.ToString() == Settings.Default.CryptoSert);
             tB_serverFTP.Text = Settings.Default.ServerFTP;
             tB_ftpLogin.Text = Settings.Default.FtpLogin;

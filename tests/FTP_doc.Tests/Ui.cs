@@ -88,7 +88,7 @@ namespace FTP_doc.Tests
             s.FtpLogin = "bts";
             s.FtpPassword = "bts";
             s.UpdateServer = "http://127.0.0.1:8765/";
-            s.CryptoSert = Cripto.GelAllCertificates().First(c => c.Subject == "CN=BTS Operator").ToString();
+            s.CryptoSert = Cripto.GetAllCertificates().First(c => c.Subject == "CN=BTS Operator").ToString();
             s.Executor = "Иванова А. П.";
             s.ExecutorTel = "55-55-55";
             s.Otkaz = "";
