@@ -212,7 +212,7 @@ namespace FTP_doc
             }
         }
 
-        private void MainForm1_FormClosed(object sender, FormClosedEventArgs e)
+        private void FormMain_FormClosed(object sender, FormClosedEventArgs e)
         {
             Logger.Log.Info("Закрытие программы." + Environment.NewLine);
             Application.Exit();
@@ -962,19 +962,18 @@ namespace FTP_doc
                     return;
                 }
 
-                //присваивание переменных до и после точки
                 int val1, val2;
-                string valueBefore = e.CellValue1.ToString();
-                string valueAfter = e.CellValue2.ToString();
+                string value1 = e.CellValue1.ToString();
+                string value2 = e.CellValue2.ToString();
 
                 //если нет точки, то сортируем по целым числам на первых ячейках
-                if (valueBefore.IndexOf('.') == -1 || valueAfter.IndexOf('.') == -1)
+                if (value1.IndexOf('.') == -1 || value2.IndexOf('.') == -1)
                 {
-                    if (!int.TryParse(valueBefore, out val1))
+                    if (!int.TryParse(value1, out val1))
                     {
                         return;
                     }
-                    if (!int.TryParse(valueAfter, out val2))
+                    if (!int.TryParse(value2, out val2))
                     {
                         return;
                     }
@@ -983,11 +982,11 @@ namespace FTP_doc
                     return;
                 }
 
-                if (!int.TryParse(valueBefore.Substring(0, valueBefore.IndexOf('.')), out val1))
+                if (!int.TryParse(value1.Substring(0, value1.IndexOf('.')), out val1))
                 {
                     return;
                 }
-                if (!int.TryParse(valueAfter.Substring(0, valueAfter.IndexOf('.')), out val2))
+                if (!int.TryParse(value2.Substring(0, value2.IndexOf('.')), out val2))
                 {
                     return;
                 }
@@ -1003,9 +1002,9 @@ namespace FTP_doc
                     }
                     else
                     {
-                        int fVBefor = Convert.ToInt32(valueBefore.Substring(valueBefore.IndexOf('.') + 1));
-                        int fVAfter = Convert.ToInt32(valueAfter.Substring(valueBefore.IndexOf('.') + 1));
-                        Grid_SortInt(e, fVBefor, fVAfter);
+                        int id1 = Convert.ToInt32(value1.Substring(value1.IndexOf('.') + 1));
+                        int id2 = Convert.ToInt32(value2.Substring(value2.IndexOf('.') + 1));
+                        Grid_SortInt(e, id1, id2);
                     }
                 }
 
@@ -1140,21 +1139,21 @@ namespace FTP_doc
         /// </summary>
         private void LoadFromDb()
         {
-            string oSearch = Connection.RuleOfficeId == "0" ? "" : " AND office in (" + Connection.RuleOfficeId + ")";
+            string officeCondition = Connection.RuleOfficeId == "0" ? "" : " AND office in (" + Connection.RuleOfficeId + ")";
             string search = GetCondition();
             DateTime date = DateTime.Now.AddDays(-30);
             // Final statuses (2, 4, 6, 7) stay in the main view only while date_ispoln is after
             // the cutoff 30 days back; older ones belong to the archive query. Month and day are
             // zero-padded, e.g. month 3, day 5 gives "-03-05".
-            string sUnionDate = " AND date_ispoln > '" + date.Year + "-" + date.Month.ToString("00") + "-" +
+            string dateCondition = " AND date_ispoln > '" + date.Year + "-" + date.Month.ToString("00") + "-" +
                                 date.Day.ToString("00") + "' ORDER BY date_add DESC";
             string sqlCommand =
-                "SELECT * FROM documents WHERE (status = '0' OR status = '1')" + oSearch + search +
+                "SELECT * FROM documents WHERE (status = '0' OR status = '1')" + officeCondition + search +
                 "ORDER BY date_add DESC; " +
-                "SELECT * FROM documents WHERE status = '3'" + oSearch + search + "; " +
-                "SELECT * FROM documents WHERE status = '5'" + oSearch + search + "; " +
+                "SELECT * FROM documents WHERE status = '3'" + officeCondition + search + "; " +
+                "SELECT * FROM documents WHERE status = '5'" + officeCondition + search + "; " +
                 "SELECT * FROM documents WHERE (status = '2' OR status = '4' OR status = '6' OR status = '7')" +
-                oSearch + search + sUnionDate;
+                officeCondition + search + dateCondition;
             MySqlDataAdapter sda = new MySqlDataAdapter(sqlCommand, Connection.Conn);
             DataSet ds = new DataSet();
             try
@@ -1182,11 +1181,11 @@ namespace FTP_doc
         /// </summary>
         private void LoadFromDbArchive()
         {
-            string oSearch = Connection.RuleOfficeId == "0" ? "" : " AND office in (" + Connection.RuleOfficeId + ")";
+            string officeCondition = Connection.RuleOfficeId == "0" ? "" : " AND office in (" + Connection.RuleOfficeId + ")";
             DateTime date = DateTime.Now.AddDays(-30);
             MySqlDataAdapter sda = new MySqlDataAdapter(
                 "SELECT * FROM documents WHERE (status = '2' OR status = '4' OR status = '6' OR " +
-                "status = '7')" + oSearch + GetCondition() + "AND date_ispoln < '" +
+                "status = '7')" + officeCondition + GetCondition() + "AND date_ispoln < '" +
                 date.Year + "-" + date.Month.ToString("00") + "-" + date.Day.ToString("00") +
                 "%' ORDER BY date_add DESC", Connection.Conn);
             DataSet ds = new DataSet();
@@ -1284,9 +1283,9 @@ namespace FTP_doc
                     row["name_usl"] = dt.Rows[j]["name_usl"].ToString();
                     row["region"] = dt.Rows[j]["region"].ToString();
                     
-                    // i stays 0 when office is not a number; office_type is then set only if the
-                    // dictionary has key 0.
-                    int.TryParse(dt.Rows[j]["office"].ToString(), out int i);
+                    // officeId stays 0 when office is not a number; office_type is then set only if
+                    // the dictionary has key 0.
+                    int.TryParse(dt.Rows[j]["office"].ToString(), out int officeId);
                     if (!string.IsNullOrEmpty(dt.Rows[j]["office"].ToString()))
                     {
                         if (dt.Rows[j]["office"].ToString() != "0")
@@ -1301,8 +1300,8 @@ namespace FTP_doc
                         }
                     }
 
-                    if (OfficeTypeDictionary.ContainsKey(i))
-                        row["office_type"] = OfficeTypeDictionary[i];
+                    if (OfficeTypeDictionary.ContainsKey(officeId))
+                        row["office_type"] = OfficeTypeDictionary[officeId];
                     row["service_id"] = dt.Rows[j]["service_id"].ToString();
                     row["file_id"] = dt.Rows[j]["file_id"].ToString();
                     _dtMain.Rows.Add(row);
@@ -1397,20 +1396,20 @@ namespace FTP_doc
                 // switched on before the HTTPS requests.
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                 string update = GET(Settings.Default.UpdateServer + "criticalornot.txt");
-                System.Version sever = new System.Version(GET(Settings.Default.UpdateServer + "version.txt"));
+                System.Version serverVersion = new System.Version(GET(Settings.Default.UpdateServer + "version.txt"));
                 System.Version curVersion = new System.Version(Application.ProductVersion);
-                if (sever > curVersion)
+                if (serverVersion > curVersion)
                 {
                     // The flag must be exactly "false" or "true". Any other text, including one
                     // with trailing whitespace, falls through to the icon change.
                     if (update.Equals("false") && search != false)
                     {                        
-                        FormNewVersion fn = new FormNewVersion(sever.ToString()) { Owner = this };
+                        FormNewVersion fn = new FormNewVersion(serverVersion.ToString()) { Owner = this };
                         fn.ShowDialog();
                     }                    
                     else if (update.Equals("true") && search != false)
                     {                        
-                        FormNewVersionCritical fn = new FormNewVersionCritical(sever.ToString()) { Owner = this };                      
+                        FormNewVersionCritical fn = new FormNewVersionCritical(serverVersion.ToString()) { Owner = this };                      
                         fn.ShowDialog();
                     }
                     else
@@ -1997,7 +1996,7 @@ namespace FTP_doc
             this.Name = "FormMain";
             this.Text = "BTS Client";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormMain_FormClosing);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainForm1_FormClosed);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormMain_FormClosed);
             this.Load += new System.EventHandler(this.FormMain_Load);
             this.Shown += new System.EventHandler(this.FormMain_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.dGV_ftp)).EndInit();
