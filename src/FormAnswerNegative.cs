@@ -75,7 +75,7 @@ namespace FTP_doc
             // culture's short date format. A second refusal for the same id and date overwrites
             // the earlier file.
             _path = @"Принятые решения/doc" + _idGosUslugi + "-" +
-                    Convert.ToDateTime(dTP_DateOut.Value).ToShortDateString() + "_отрицательное.xml";
+                    dTP_DateOut.Value.ToShortDateString() + "_отрицательное.xml";
             if (!DocGenerXml())
             {
                 return;
@@ -124,11 +124,9 @@ namespace FTP_doc
 
         private string MainText()
         {
-            var str = "";
-            str += @"Уважаемый(ая) " + tB_Applicat.Text +
+            return @"Уважаемый(ая) " + tB_Applicat.Text +
                    @". Сообщаем Вам о невозможности предоставлении места для зачисления Вашего ребенка - " +
                    tB_child.Text + @" в " + _dgvr.Cells["office"].Value + @" по причине " + tB_Otkaz.Text + @".";
-            return str;
         }
         ////Создание документа без XML, не используется 
 
@@ -463,7 +461,7 @@ namespace FTP_doc
                 // A new command on the same connection, because @@IDENTITY reports the id
                 // generated on that connection by the insert above.
                 cmd = conn.CreateCommand();
-                cmd.CommandText += @"SELECT @@IDENTITY";
+                cmd.CommandText = @"SELECT @@IDENTITY";
                 var idFile = Convert.ToInt32(cmd.ExecuteScalar());
 
                 Logger.Log.Info(@"[" + _dgvr.Cells[@"id"].Value + @"] " + @"Файл сохранён в базе данных");

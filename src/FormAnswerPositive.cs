@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
+using MySql.Data.MySqlClient;
 
 namespace FTP_doc
 {
@@ -320,15 +321,13 @@ namespace FTP_doc
                                 default: s = _dgvr.Cells["office"].Value.ToString(); break;
                             }
 
-                            content.Add(new object[2]
-                            {
+                            content.Add(
                                 new XElement(ns + "p", "Уважаемый(ая) " + tB_Applicat.Text + ". Сообщаем Вам о предоставлении места для поступающего в " + _dgvr.Cells["office"].Value?.ToString() +
                                                        ". Ваш ребёнок - " + tB_child.Text +
                                                        " зачислен в " + s + "."),
                                 // A signed answer leaves out the deadline paragraph; Add skips null.
                                 IsSigned ? null : new XElement(ns + "p", "Для зачисления ребенка и оформления личного дела Вам необходимо предоставить в организацию образования оригиналы документов в течение " +
-                                                       (dTP_consid.Value.Subtract(DateTime.Now).Days + 1) + " дней с даты регистрации заявления.")
-                            });
+                                                       (dTP_consid.Value.Subtract(DateTime.Now).Days + 1) + " дней с даты регистрации заявления."));
                         }
                     }
 
@@ -372,7 +371,7 @@ namespace FTP_doc
                     var xmlNode = servinfo.Element(ns + "idgosuslug");
                     if (xmlNode == null)
                     {
-                        xmlNode = new XElement(ns + "idgosuslug", new object[] { _idGosUslugi, new XAttribute("style", "display: none !important;") });
+                        xmlNode = new XElement(ns + "idgosuslug", _idGosUslugi, new XAttribute("style", "display: none !important;"));
                         servinfo.Add(xmlNode);
                     }
                     else
@@ -444,7 +443,7 @@ namespace FTP_doc
                 return false;
             }
 
-            var mySqlConnection = new MySql.Data.MySqlClient.MySqlConnection(Connection.Conn);
+            var mySqlConnection = new MySqlConnection(Connection.Conn);
             mySqlConnection.Open();
             var mySqlCommand = mySqlConnection.CreateCommand();
             try
@@ -457,7 +456,7 @@ namespace FTP_doc
                 mySqlCommand.Parameters.AddWithValue("@status", 6);
                 mySqlCommand.Parameters.AddWithValue("@date_ispoln", DateTime.Now);
                 mySqlCommand.Parameters.AddWithValue("@name_usl", tB_service.Text);
-                mySqlCommand.Parameters.AddWithValue("file_finaly", id);
+                mySqlCommand.Parameters.AddWithValue("@file_finaly", id);
                 mySqlCommand.Parameters.AddWithValue("@flag_file_finaly", 0);
                 // Keyed by the row's first column. The log calls use the "id" column, so both must
                 // hold the same value.
@@ -573,7 +572,7 @@ namespace FTP_doc
             }
 
 
-            var mySqlConnection = new MySql.Data.MySqlClient.MySqlConnection(Connection.Conn);
+            var mySqlConnection = new MySqlConnection(Connection.Conn);
             mySqlConnection.Open();
             var mySqlCommand = mySqlConnection.CreateCommand();
             try
@@ -589,7 +588,7 @@ namespace FTP_doc
                 // SELECT @@IDENTITY reports the last id generated on this session, so this command
                 // must run on the same open connection as the INSERT above. Opening a new
                 // connection here would not return the new files row.
-                mySqlCommand.CommandText += "SELECT @@IDENTITY";
+                mySqlCommand.CommandText = "SELECT @@IDENTITY";
                 var newId = Convert.ToInt32(mySqlCommand.ExecuteScalar());
                 Logger.Log.Info("[" + _dgvr.Cells["id"].Value + "] Файл сохранён в базе данных");
                 return newId;
@@ -614,7 +613,7 @@ namespace FTP_doc
         /// </summary>
         private void DelFile(int fileId)
         {
-            var mySqlConnection = new MySql.Data.MySqlClient.MySqlConnection(Connection.Conn);
+            var mySqlConnection = new MySqlConnection(Connection.Conn);
             mySqlConnection.Open();
             var mySqlCommand = mySqlConnection.CreateCommand();
             mySqlCommand.CommandText = "DELETE FROM files WHERE id = @id";
@@ -641,7 +640,7 @@ namespace FTP_doc
         private bool GetTypeDoc(string id)
         {
             var query = "SELECT office.`type` FROM documents, office WHERE documents.office = office.id AND documents.id = @id";
-            var mySqlConnection = new MySql.Data.MySqlClient.MySqlConnection(Connection.Conn);
+            var mySqlConnection = new MySqlConnection(Connection.Conn);
             try
             {
                 mySqlConnection.Open();
@@ -667,7 +666,7 @@ namespace FTP_doc
         /// </summary>
         private bool CheckStatus()
         {
-            var mySqlConnection = new MySql.Data.MySqlClient.MySqlConnection(Connection.Conn);
+            var mySqlConnection = new MySqlConnection(Connection.Conn);
             mySqlConnection.Open();
             var mySqlCommand = mySqlConnection.CreateCommand();
             mySqlCommand.CommandText = "SELECT `status` FROM `documents` WHERE `documents`.`id` = @id";

@@ -108,10 +108,10 @@ namespace FTP_doc
 
             // The path is relative to the working directory and uses the culture's short date
             // format. The same id and date overwrite the same file.
-            _path = "Принятые заявки/doc" + _idGosUslugi + "-" + Convert.ToDateTime(dTP_DateOut.Value).ToShortDateString() + ".xml";
+            _path = "Принятые заявки/doc" + _idGosUslugi + "-" + dTP_DateOut.Value.ToShortDateString() + ".xml";
 
             // DocGenerXml has already shown its own message on failure.
-            if (DocGenerXml() == false) return;
+            if (!DocGenerXml()) return;
 
             if (MessageBox.Show("Просмотреть получившийся документ?", "Вопрос", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
@@ -128,8 +128,8 @@ namespace FTP_doc
                 {
                     // Explorer gets an absolute path because it runs as a separate process that
                     // may have a different working directory.
-                    var currentDir = System.IO.Directory.GetCurrentDirectory();
-                    var path = System.IO.Path.Combine(currentDir, _path);
+                    var currentDir = Directory.GetCurrentDirectory();
+                    var path = Path.Combine(currentDir, _path);
                     System.Diagnostics.Process.Start("explorer", path);
                 }
                 else
@@ -583,7 +583,7 @@ namespace FTP_doc
                 // SELECT @@IDENTITY returns the last auto-increment id of this connection, so it
                 // must run on mConn right after the INSERT. A new connection would not see that
                 // id.
-                myCmd.CommandText += "SELECT @@IDENTITY";
+                myCmd.CommandText = "SELECT @@IDENTITY";
                 var id = Convert.ToInt32(myCmd.ExecuteScalar());
 
                 Logger.Log.Info("[" + _dgvr.Cells["id"].Value + "] Файл сохранён в базе данных. ID: " + id);
@@ -641,7 +641,7 @@ namespace FTP_doc
             mConn.Open();
 
             var myCmd = mConn.CreateCommand();
-            myCmd.CommandText = ("SELECT status FROM documents WHERE id = @id");
+            myCmd.CommandText = "SELECT status FROM documents WHERE id = @id";
             myCmd.Parameters.AddWithValue("@id", _dgvr.Cells["id"].Value);
 
             try

@@ -20,13 +20,13 @@ namespace FTP_doc
         {
             string[] ver = Application.ProductVersion.Split('.');
             this.Text = Text + " v" + ver[0] + "." + ver[1];
-            if (ver[2] != 0.ToString())
+            if (ver[2] != "0")
             {
                 this.Text = Text + "." + ver[2];
-                if (ver[3] != 0.ToString())
+                if (ver[3] != "0")
                     this.Text = Text + "." + ver[3];
             }
-            else if (ver[3] != 0.ToString())
+            else if (ver[3] != "0")
                 this.Text = Text + "." + ver[2] + "." + ver[3];
 
             tB_login.Text = Properties.Settings.Default.Login;
@@ -205,7 +205,7 @@ namespace FTP_doc
                 adapter.Fill(table);
 
                 if (table.Rows.Count == 0)
-                    Connection.RuleOfficeId = 0.ToString();
+                    Connection.RuleOfficeId = "0";
                 else
                 {
                     Connection.RuleOfficeId = string.Join(", ",

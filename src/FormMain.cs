@@ -87,17 +87,17 @@ namespace FTP_doc
         {
             string[] version = Application.ProductVersion.Split('.');
             Text = "BTS Client v" + version[0] + "." + version[1];
-            if (version[2] != 0.ToString())
+            if (version[2] != "0")
             {
                 Text = Text + "." + version[2];
-                if (version[3] != 0.ToString())
+                if (version[3] != "0")
                 {
                     Text = Text + "." + version[3];
                 }
             }
             else
             {
-                if (version[3] != 0.ToString())
+                if (version[3] != "0")
                 {
                     Text = Text + "." + version[2] + "." + version[3];
                 }
@@ -787,7 +787,7 @@ namespace FTP_doc
                         break;
                 }
                 row.Cells["status"].Style.BackColor = color;
-                TimeSpan ts = Convert.ToDateTime(dt.Rows[i]["date_ispoln"]).Subtract(Convert.ToDateTime(DateTime.Now)); // получение оставшихся дней
+                TimeSpan ts = Convert.ToDateTime(dt.Rows[i]["date_ispoln"]).Subtract(DateTime.Now); // получение оставшихся дней
                 if (ts.Days > 0)
                 {
                     if (dt.Rows[i]["status"].ToString().ToLower() == "0" || dt.Rows[i]["status"].ToString().ToLower() == "3"
@@ -871,8 +871,7 @@ namespace FTP_doc
             MySqlConnection mConn = new MySqlConnection(Connection.Conn);
             mConn.Open();
             MySqlCommand mCommand = mConn.CreateCommand();
-            string mCommandStr = @"SELECT file FROM files WHERE id = @id";
-            mCommand.CommandText = mCommandStr;
+            mCommand.CommandText = @"SELECT file FROM files WHERE id = @id";
             mCommand.Parameters.AddWithValue("@id", fileId);
             try
             {
@@ -1261,7 +1260,7 @@ namespace FTP_doc
                     // TimeSpan.Days truncates toward zero, so a deadline 2 days 20 hours away
                     // gives 2. Only statuses 0, 1 and 3 show days left; all other statuses and
                     // past deadlines show "0".
-                    TimeSpan ts = Convert.ToDateTime(dt.Rows[j]["date_ispoln"]).Subtract(Convert.ToDateTime(DateTime.Now)); // получение оставшихся дней
+                    TimeSpan ts = Convert.ToDateTime(dt.Rows[j]["date_ispoln"]).Subtract(DateTime.Now); // получение оставшихся дней
                     if (ts.Days > 0)
                     {
                         if (dt.Rows[j]["status"].ToString().ToLower() == "0" || dt.Rows[j]["status"].ToString().ToLower() == "3"
@@ -1324,7 +1323,7 @@ namespace FTP_doc
             }          
             // "date" is typed DateTime so the bound grid sorts it by date, not as text. The short
             // date string assigned in LoadFromTables is parsed back using the current culture.
-            result.Columns["date"].DataType = Type.GetType("System.DateTime");
+            result.Columns["date"].DataType = typeof(DateTime);
             return result;
         }
 
@@ -1402,12 +1401,12 @@ namespace FTP_doc
                 {
                     // The flag must be exactly "false" or "true". Any other text, including one
                     // with trailing whitespace, falls through to the icon change.
-                    if (update.Equals("false") && search != false)
+                    if (update.Equals("false") && search)
                     {                        
                         FormNewVersion fn = new FormNewVersion(serverVersion.ToString()) { Owner = this };
                         fn.ShowDialog();
                     }                    
-                    else if (update.Equals("true") && search != false)
+                    else if (update.Equals("true") && search)
                     {                        
                         FormNewVersionCritical fn = new FormNewVersionCritical(serverVersion.ToString()) { Owner = this };                      
                         fn.ShowDialog();
