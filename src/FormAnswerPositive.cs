@@ -288,7 +288,6 @@ namespace FTP_doc
             var body2 = doc.Root?.Element(ns + "body2");
             if (body2 != null)
             {
-                //region Секция 1
                 var container = body2.Element(ns + "container");
                 if (container != null)
                 {
@@ -362,9 +361,7 @@ namespace FTP_doc
                     MessageBox.Show("Ошибка при формировании документа (Не удалось получить тег контейнера)", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
-                //endregion Секция 1
 
-                //region Секция 2
                 var servinfo = body2.Element(ns + "servinfo");
                 if (servinfo != null)
                 {
@@ -385,7 +382,6 @@ namespace FTP_doc
                     MessageBox.Show("Ошибка при формировании документа (Не удалось получить тег сервисной информации)", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
-                //endregion Секция 2
             }
             else
             {

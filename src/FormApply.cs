@@ -5,11 +5,11 @@ using System.Xml;
 using System.Xml.Linq;
 using MySql.Data.MySqlClient;
 
-/// <summary>
-/// Форма принятия заявки
-/// </summary>
 namespace FTP_doc
 {
+    /// <summary>
+    /// Форма принятия заявки
+    /// </summary>
     public partial class FormApply : Form
     {
         /// <summary>
@@ -188,7 +188,7 @@ namespace FTP_doc
         bool DocGener()
         {
             //Копируем шаблон
-            if (File.Exists("шаблон/status3.xml"))
+            if (File.Exists("шаблон/status2.xml"))
             {
                 File.Copy("шаблон/status2.xml", _path, true);
             }
@@ -652,7 +652,6 @@ namespace FTP_doc
                 // Only statuses 0 and 1 may be processed. 2 and 3 are written by UpdateMySql.
                 if (status == "0" || status == "1")
                 {
-                    // Ок
                     return true;
                 }
 
