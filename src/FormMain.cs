@@ -1069,7 +1069,7 @@ namespace FTP_doc
         #endregion
         #endregion
 
-        #region bakground
+        #region background
         /// <summary>
         /// Runs on a worker thread. The counters are reset first so that a failed query shows 0 in
         /// the status bar instead of the previous counts.
