@@ -288,8 +288,8 @@ namespace FTP_doc
         {
             // Returns the raw text between the first "<container>" and the first "</container>" in
             // the saved file, or null if either is missing. For "<a><container>xy</container>",
-            // begin = 3 + 11 = 14 and length = 16 - 14 = 2, giving "xy". The match is literal, so a prefixed
-            // tag or one with attributes is not found.
+            // begin = 3 + 11 = 14 and length = 16 - 14 = 2, giving "xy". The match is literal, so a
+            // prefixed tag or one with attributes is not found.
             try
             {
                 var sr = new StreamReader(_path);

@@ -383,8 +383,8 @@ namespace FTP_doc
                 var text = sr.ReadToEnd();
                 // The text between the first "<container>" and the first "</container>", matched
                 // ordinally and without attributes or prefix. Example:
-                // "<a><container>xy</container>" gives begin = 3 + 11 = 14, length = 16 - 14 = 2, result
-                // "xy".
+                // "<a><container>xy</container>" gives begin = 3 + 11 = 14, length = 16 - 14 = 2,
+                // result "xy".
                 var begin = text.IndexOf("<container>", StringComparison.Ordinal) + "<container>".Length;
                 var length = text.IndexOf("</container>", StringComparison.Ordinal) - begin;
                 var cont = text.Substring(begin, length);
